@@ -908,7 +908,8 @@ namespace GartaRel
                     // is.
                     data = file.ReadByte(); // get rid of line feed char
                     string temp = new string(text);
-                    string[] token = temp.Split('\t', '\n','\r');
+                    // The buffer past the line is NULs, so a NUL ends the last field too.
+                    string[] token = temp.Split('\t', '\n','\r','\0');
                     i = 0;
 
                     // Get Row index
