@@ -51,14 +51,14 @@ namespace GartaRel
             // Open setup config file and parse
             try
             {
-                setupFile = new FileStream(setUpFileDir + SETUP_FILE_DEFAULT, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                setupFile = new FileStream(Path.Combine(setUpFileDir, SETUP_FILE_DEFAULT), FileMode.Open, FileAccess.ReadWrite, FileShare.None);
             }
             catch (UnauthorizedAccessException)
             {
                 MessageBox.Show("Setup.dfm file Unauthorized Access Exception", "OBDAVIO Pump Commander",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 SetupForm2Default();
-                return;
+                goto SetupRead;
             }
             catch (Exception)
             {
@@ -75,7 +75,7 @@ namespace GartaRel
             }
             else {
                 SetupForm2Default();
-                return;
+                goto SetupRead;
             }
 
             // Get Baud rate
@@ -86,7 +86,7 @@ namespace GartaRel
             }
             else {
                 SetupForm2Default();
-                return;
+                goto SetupRead;
             }
 
             // Get Device Address
@@ -97,7 +97,7 @@ namespace GartaRel
             }
             else {
                 SetupForm2Default();
-                return;
+                goto SetupRead;
             }
 
             temp = GetNextLine();
@@ -123,10 +123,12 @@ namespace GartaRel
             else
             {
                 SetupForm2Default();
-                return;
+                goto SetupRead;
             }
 
-            setupFile.Close(); // Without this close the setup file locks
+            // A bad or unreadable setup file skips the rest of the parse, but not the set-up below.
+        SetupRead:
+            if (setupFile != null) setupFile.Close(); // Without this close the setup file locks
 
             formComSetup.InitDeviceCom();
 
@@ -193,13 +195,13 @@ namespace GartaRel
         private string GetNextLine()
         {  
             // Setup fields are comma-separated: port, baud rate, device address, then the script
-            // path, which ends at end of file, e.g. "COM3,9600,1,C:\x.txt". A field is cut at 60
-            // bytes, and any rest comes back from the next call. An empty field or end of file
-            // returns null, which the constructor treats as a bad file and answers by restoring
-            // defaults.
+            // path, which ends at end of file, e.g. "COM3,9600,1,C:\x.txt". A field is cut at 260
+            // bytes (MAX_PATH), and any rest comes back from the next call. An empty field or end
+            // of file returns null, which the constructor treats as a bad file and answers by
+            // restoring defaults.
             string line = null;
-            byte i = 0;
-            const byte length = 60;
+            int i = 0;
+            const int length = 260;
             int temp = 0;
 
     		while(i<length)
@@ -219,7 +221,7 @@ namespace GartaRel
 
             try
             {
-	            setupFile = new FileStream(setUpFileDir+SETUP_FILE_DEFAULT, FileMode.Create,FileAccess.ReadWrite, FileShare.None);
+	            setupFile = new FileStream(Path.Combine(setUpFileDir, SETUP_FILE_DEFAULT), FileMode.Create,FileAccess.ReadWrite, FileShare.None);
             }
 	        catch(UnauthorizedAccessException)
 	        {
@@ -251,8 +253,7 @@ namespace GartaRel
 
             if (m_scriptFile == null)
             {
-                m_scriptFile = scriptFileDir;
-                m_scriptFile += SCRIPT_FILE_DEFAULT;
+                m_scriptFile = Path.Combine(scriptFileDir, SCRIPT_FILE_DEFAULT);
             }
             token = System.Text.Encoding.ASCII.GetBytes(m_scriptFile);
             setupFile.Write(token, 0, token.Length); // Write Script File Name
@@ -263,7 +264,7 @@ namespace GartaRel
             setupFile.Close();
 	        try
 	        {
-		        setupFile = new FileStream( setUpFileDir+SETUP_FILE_DEFAULT, 
+		        setupFile = new FileStream( Path.Combine(setUpFileDir, SETUP_FILE_DEFAULT), 
 			        FileMode.Open, FileAccess.ReadWrite, FileShare.None );
 	        }
  	        catch(Exception)
@@ -475,8 +476,8 @@ namespace GartaRel
                             dataGrid[i].Status = "";
                             dataGrid[i].Response = "";
                             DataGridView.Rows[i++].DefaultCellStyle.BackColor = Color.White;
-                            DataGridSendString();
                         }
+                        DataGridSendString();
                     }
                 }
             } else
@@ -539,6 +540,7 @@ namespace GartaRel
             }
             m_row = 0;
             m_loops = 0;
+            m_looping = false;
             DataGridSendString();
         }
 
@@ -546,7 +548,7 @@ namespace GartaRel
         {
             DataGridView.CurrentCell = DataGridView.Rows[m_row].Cells[0]; // show whats happening
             string sendString = dataGrid[m_row].CmdStr;
-            string addr = dataGrid[m_row].Addr.ToString();
+            string addr = dataGrid[m_row].Addr;
 
             if (addr == null) 
             {
@@ -632,8 +634,9 @@ namespace GartaRel
                             { 
                                 m_runGrid = false; 
                             }
-                            // A mismatch returns without calling GridRunNextRow, so no further row
-                            // is sent after it, whether or not Stop On Error is checked.
+                            // A mismatch goes on like a failed command: the run stops only with Stop
+                            // On Error checked, and the controls come back once it has stopped.
+                            GridRunNextRow();
                             return;
                         }
                     }
@@ -680,14 +683,15 @@ namespace GartaRel
 
         private void DataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Single Step, Insert Row and the sequencer all start from m_row.
-            m_row = e.RowIndex;
+            // Single Step, Insert Row and the sequencer all start from m_row. A header click has no
+            // row.
+            if (e.RowIndex >= 0) m_row = e.RowIndex;
         }
 
         // Double click single steps OS
         private void DataGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.ColumnIndex == CMD_COLUMN)
+            if ((e.ColumnIndex == CMD_COLUMN) && (e.RowIndex >= 0))
             {
                 m_loops = 0;
                 m_row = e.RowIndex;
@@ -767,7 +771,8 @@ namespace GartaRel
             FileStream textFile = null;
 			try
 			{
-                textFile = new FileStream( textBoxFileName.Text, FileMode.Create, 
+                // The box may hold an error message, so the path comes from m_scriptFile.
+                textFile = new FileStream( m_scriptFile, FileMode.Create, 
                     FileAccess.ReadWrite, FileShare.None );
 				WriteDataGridToFile(textFile);
 			}
@@ -779,6 +784,8 @@ namespace GartaRel
 				return;
 			}
 			if( textFile != null ) { textFile.Close(); }
+            textBoxFileName.Text = m_scriptFile;
+            textBoxFileName.BackColor = Color.White;
         }
 
         private void buttonFileSaveAs_Click(object sender, EventArgs e)
@@ -1002,10 +1009,10 @@ namespace GartaRel
 
         private void buttonAddRow_Click(object sender, EventArgs e)
         {
-            // m_row follows the clicked row, so the new row goes in below it, and all rows are
-            // then renumbered from 1.
-            m_row += 1;
-            dataGrid.Insert(m_row, new DataGrid(DataGridView.CurrentCell.RowIndex, "", "1", "", "", true, ""));
+            // m_row follows the clicked row, so the new row goes in below it, or at the end, and
+            // all rows are then renumbered from 1.
+            m_row = Math.Min(m_row + 1, dataGrid.Count());
+            dataGrid.Insert(m_row, new DataGrid(m_row, "", "1", "", "", true, ""));
             DataGridView.CurrentCell = DataGridView.Rows[m_row].Cells[0]; // Make current cell visiable
             ReNumberRows();
         }
@@ -1015,6 +1022,7 @@ namespace GartaRel
             if (dataGrid.Count() > 0)
             { 
                 dataGrid.RemoveAt(DataGridView.CurrentCell.RowIndex);
+                m_row = Math.Min(m_row, dataGrid.Count() - 1);  // the last row may be gone
                 ReNumberRows();
             }
         }

@@ -55,6 +55,19 @@ namespace GartaRel.Tests
                 Assert.Equal(new[] { "OK", "OK", "OK", "OK", "OK", "", "OK" }, h.Rows.Select(r => r.Status));
                 Assert.Equal("1800", h.Rows[6].Response);
             }
+            using (var h = new Harness())
+            {
+                // The fourth lap fails past the end of the syringe, stopping the run inside the
+                // LOOP; a new start loops again from the full count.
+                h.Start(h.StartPump() + ",9600,1", "ZR", "P1000R", "\"LOOP 2 3\"", "?");
+                h.Get<CheckBox>("checkBoxStopOnError").Checked = true;
+                for (int run = 0; run < 2; run++)
+                {
+                    h.Click("buttonStartGrid");
+                    h.WaitFor(() => h.Get<Button>("buttonStartGrid").Enabled);
+                    Assert.Equal(new[] { "OK", "Fail", "", "" }, h.Rows.Select(r => r.Status));
+                }
+            }
         }
 
         [Fact]
@@ -96,6 +109,12 @@ namespace GartaRel.Tests
                 Assert.Equal(new[] { "", "Fail", "" }, h.Rows.Select(r => r.Status));
                 Assert.Equal("Error 7", h.Rows[1].Response);
                 Assert.Equal(2, h.Grid.CurrentCell.RowIndex);
+
+                h.ClickCell(2);
+                h.Click("buttonDeleteRow");
+                h.Click("buttonGridSingleStep");
+                h.WaitFor(() => h.Get<Button>("buttonGridSingleStep").Enabled);
+                Assert.Equal(0, h.Grid.CurrentCell.RowIndex);
             }
         }
     }

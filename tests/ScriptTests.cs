@@ -17,6 +17,14 @@ namespace GartaRel.Tests
                 Assert.Equal("\\C3000Demo.txt,File not found", h.Get<TextBox>("textBoxFileName").Text);
                 Assert.Empty(h.Rows);
             }
+            using (var h = new Harness())
+            {
+                File.WriteAllText("OBDAVIOSetup.ini", "COM7,,1,x.txt");    // an empty field
+                h.Start();
+                Assert.Equal("COM1,9600,1,\\C3000Demo.txt", h.SetupFile);
+                Assert.Equal(6, h.Grid.Columns.Count);
+                Assert.Same(h.Rows, h.Grid.DataSource);
+            }
         }
 
         [Fact]
@@ -30,6 +38,15 @@ namespace GartaRel.Tests
                 Assert.Equal("3", h.Setup.GetDevAddr());
                 Assert.Equal(new[] { "ZR", "A100R" }, h.Rows.Select(r => r.CmdStr));
                 Assert.Equal(2, h.Grid.Rows.Count);
+            }
+            using (var h = new Harness())
+            {
+                string script = Path.Combine(Directory.CreateDirectory(new string('d', 70)).FullName, "s.txt");
+                File.WriteAllText(script, Harness.Script("ZR"));
+                File.WriteAllText("OBDAVIOSetup.ini", "COM7,9600,1," + script);
+                h.Start();
+                Assert.Equal(script, h.Get<TextBox>("textBoxFileName").Text);
+                Assert.Single(h.Rows);
             }
         }
 
@@ -54,6 +71,9 @@ namespace GartaRel.Tests
                 h.ClickChoosingFile("buttonFileOpen", Path.Combine(h.Dir, "bad.txt"));
                 Assert.Equal("File format error", h.Get<TextBox>("textBoxFileName").Text);
                 Assert.EndsWith("hand.txt", h.SetupFile);
+                h.Click("buttonFileSave");
+                Assert.False(File.Exists("File format error"));
+                Assert.Equal("", File.ReadAllText("bad.txt"));
             }
         }
 
@@ -91,6 +111,17 @@ namespace GartaRel.Tests
                 h.ClickCell(0);
                 h.Click("buttonDeleteRow");
                 Assert.Equal(new[] { "1 A100R", "2 ", "3 P5R" }, h.Rows.Select(r => $"{r.Row} {r.CmdStr}"));
+
+                h.ClickCell(2);
+                h.Click("buttonDeleteRow");
+                h.Click("buttonAddRow");
+                Assert.Equal(new[] { "1 A100R", "2 ", "3 " }, h.Rows.Select(r => $"{r.Row} {r.CmdStr}"));
+            }
+            using (var h = new Harness())
+            {
+                h.Start();
+                h.Click("buttonAddRow");
+                Assert.Equal(new[] { "1 1" }, h.Rows.Select(r => $"{r.Row} {r.Addr}"));
             }
         }
 
